@@ -13,7 +13,11 @@ public static class Ejemplo
     {
         Iniciar();
         string linea;
-        while ((linea = Console.ReadLine()) != null) Ejecutar(linea);
+        while ((linea = Console.ReadLine()) != null)
+        {
+            try { Ejecutar(linea); }
+            catch (FormatException) { Console.WriteLine("not a number in: " + linea); }
+        }
     }
 
     public static void Iniciar()
@@ -42,8 +46,8 @@ public static class Ejemplo
                 catch (System.Reflection.TargetInvocationException e) { Console.WriteLine(e.InnerException); }
                 break;
             case "level/1":
-                var spacer = Activo("Spacer");
                 int n = int.Parse(p[1]);
+                var spacer = Activo("Spacer");
                 if (spacer == null) return;
                 if (n < 1 || n > spacer.transform.childCount) { Console.WriteLine("no level " + n); return; }
                 spacer.transform.GetChild(n - 1).GetComponent<Button>().onClick.Invoke();
