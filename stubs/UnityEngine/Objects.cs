@@ -78,7 +78,7 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
-            if (!value && activeInHierarchy) Engine.AlDesactivar(transform.Arbol().Where(g => g.activeInHierarchy).ToList());
+            if (!value) Engine.AlDesactivar(this);
             activo = value;
         }
 
