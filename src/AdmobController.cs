@@ -140,6 +140,8 @@ public class AdmobController : MonoBehaviour
 
     public static void HandleOnAdClosed(object sender, System.EventArgs args)
     {
+        // A closed interstitial is not shown again, so it is destroyed; cargarInter requests the next one.
+        ((InterstitialAd)sender).Destroy();
     }
 
     public static void HandleOnAdLeavingApplication(object sender, System.EventArgs args)

@@ -11,6 +11,7 @@ public class Chocar : MonoBehaviour
     public GameObject particula;
     GameObject scripter;
     ControlAxes cAxes;
+    bool chocado;
  
     void Start() //Start called before first frame
     {
@@ -21,7 +22,13 @@ public class Chocar : MonoBehaviour
 
     void OnTriggerEnter(Collider other) //When in contact with Trigger
     {
-        // Counts the hit before the axe is destroyed.
+        // Counts one hit only: the axe is destroyed at the end of the frame, so a second trigger
+        // in the same frame still reaches it.
+        if (chocado)
+        {
+            return;
+        }
+        chocado = true;
         cAxes.Acertar();
         rb = gameObject.GetComponent<Rigidbody>();
         Debug.Log("entered  " + other);

@@ -26,9 +26,11 @@ public class ControlMenu : MonoBehaviour
         Time.timeScale = 0;
         panelPausa.SetActive(true);
         barrasuperior.SetActive(false);
-        // Removes the axe in hand; one is spawned again on resume.
+        // Removes the axe in hand, and the one still due after a throw; one is spawned again on
+        // resume.
         axe = GameObject.Find("Hacha(Clone)");
         Destroy(axe);
+        cAxes.CancelInvoke("SpawnAxe");
     }
 
     public void VolverAlJuego()

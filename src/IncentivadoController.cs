@@ -12,7 +12,7 @@ public class IncentivadoController : MonoBehaviour
     private static RewardBasedVideoAd rewardBasedVideo;
 
     /// <summary>
-    /// Per component, so each new instance registers its handlers again on the shared singleton.
+    /// Per component; OnDestroy takes this instance's handlers off the shared singleton again.
     /// </summary>
     private bool eventosRegistrados = false;
 
@@ -26,7 +26,8 @@ public class IncentivadoController : MonoBehaviour
     {
         Debug.Log("aaa: cargarIncentivado();");
 
-        // The same instance is returned each time, so handlers added on it persist across reloads.
+        // The same instance is returned each time, so handlers added on it persist across reloads
+        // until OnDestroy removes them.
         rewardBasedVideo = RewardBasedVideoAd.Instance;
 
         string adUnitId = AdmobController.INCENTIVADO_ANDROID;
@@ -51,6 +52,17 @@ public class IncentivadoController : MonoBehaviour
         rewardBasedVideo.LoadAd(request, adUnitId);
 
         actualizarEstado();
+    }
+
+    void OnDestroy()
+    {
+        rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+        rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+        rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
+        rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+        rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
     }
 
     private void HandleRewardBasedVideoLoaded(object sender, System.EventArgs args)

@@ -11,7 +11,7 @@ public class Screenshot : MonoBehaviour
             string path;
             string screenshotName;
 
-            path = "C:/Users/jugador/Desktop/Lanzar/Screenshots/";
+            path = Application.persistentDataPath + "/";
             screenshotName = System.DateTime.Now.ToString("hh_mm_ss");
             path = path + screenshotName + ".png";
 

@@ -5,6 +5,7 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -342,7 +343,7 @@ public class PruebasJuego
     {
         Assert.EndsWith("loaded", Lineas("InterstitialAd").Single());
         Jugar();
-        Assert.Equal(new[] { "loaded", "shown", "loaded" }, Lineas("InterstitialAd").Select(l => l.Split(' ').Last()));
+        Assert.Equal(new[] { "loaded", "shown", "destroyed", "loaded" }, Lineas("InterstitialAd").Select(l => l.Split(' ').Last()));
         Assert.True(AdmobController.interstitial.IsLoaded());
     }
 
@@ -359,8 +360,9 @@ public class PruebasJuego
     {
         Jugar();
         Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
-        Correr("tap IncentivadoController mostrarVídeoIncentivado");
-        Assert.Equal(new[] { "loaded", "shown", "loaded", "loaded" }, Lineas("[ads] RewardBasedVideoAd").Select(l => l.Split(' ').Last()));
+        // The reloaded level's controller alone answers the shared video's events.
+        Correr("tap Scripter ReiniciarNivel", "tap IncentivadoController mostrarVídeoIncentivado");
+        Assert.Equal(new[] { "loaded", "loaded", "shown", "loaded", "loaded" }, Lineas("[ads] RewardBasedVideoAd").Select(l => l.Split(' ').Last()));
         Assert.Single(Lineas("HandleRewardBasedVideoRewarded event received"));
         Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
     }
@@ -391,7 +393,7 @@ public class PruebasJuego
     public void Captura_de_pantalla_con_la_barra_espaciadora()
     {
         Correr("key space");
-        Assert.Matches(@"^\[ScreenCapture\] C:/Users/jugador/Desktop/Lanzar/Screenshots/\d\d_\d\d_\d\d\.png$", Lineas("[ScreenCapture]").Single());
+        Assert.Matches(@"^\[ScreenCapture\] " + Regex.Escape(Application.persistentDataPath) + @"/\d\d_\d\d_\d\d\.png$", Lineas("[ScreenCapture]").Single());
     }
 
     [Fact]

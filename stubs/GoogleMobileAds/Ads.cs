@@ -69,6 +69,8 @@ namespace GoogleMobileAds.Api
         }
 
         protected virtual void Visto() { }
+
+        public void Destroy() => Log("destroyed");
     }
 
     public class BannerView : Anuncio
@@ -76,8 +78,6 @@ namespace GoogleMobileAds.Api
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) => this.adUnitId = adUnitId;
 
         public void LoadAd(AdRequest request) => Cargar();
-
-        public void Destroy() => Log("destroyed");
     }
 
     public class InterstitialAd : Anuncio

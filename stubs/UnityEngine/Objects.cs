@@ -48,12 +48,14 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
     }
 
-    // Start, Update, OnDisable and OnTriggerEnter are called by name, public or private.
+    // Start, Update, OnDisable, OnDestroy (once started) and OnTriggerEnter are called by name, public or private.
     public class MonoBehaviour : Component
     {
         internal bool iniciado;
 
-        public void Invoke(string methodName, float time) => Engine.Programar(time, this, () => Engine.Llamar(this, methodName));
+        public void Invoke(string methodName, float time) => Engine.Programar(time, this, () => Engine.Llamar(this, methodName), methodName);
+
+        public void CancelInvoke(string methodName) => Engine.Cancelar(this, methodName);
 
         public static void print(object message) => Debug.Log(message);
     }
