@@ -40,7 +40,7 @@ public class LevelManager : MonoBehaviour
 
         for (int i = 0; i < 16; i++)
         {
-            button = Instantiate(buttonPrefab1) as Button;
+            button = Instantiate(buttonPrefab1);
             button.transform.SetParent(spacer.transform, false);
 
 
