@@ -24,8 +24,7 @@ public class ControlMenuSplash : MonoBehaviour
         {
             AudioListener.volume = 0;
             // The muted icon comes from a Resources asset named "sound_off", not from spOff.
-            Sprite spritetemp = Resources.Load<Sprite>("sound_off");
-            audio_button.image.overrideSprite = spritetemp;
+            audio_button.image.overrideSprite = Resources.Load<Sprite>("sound_off");
 
 
 
