@@ -1,4 +1,4 @@
-// One short test for each job of ../shared/JOBS.md, then the rules that the jobs rest on. Each drives
+// One short test for each thing the game does, then the rules that those rest on. Each drives
 // the game as the example joins it, from a fresh state; that state is static, so they run one at a time.
 using System;
 using System.Collections;
